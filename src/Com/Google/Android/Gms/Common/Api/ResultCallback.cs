@@ -1,0 +1,12 @@
+using UnityEngine;
+
+namespace Com.Google.Android.Gms.Common.Api  {
+/// <summary>
+/// R is constrained to Result, so a handler can always read getStatus on what it receives.
+/// </summary>
+public interface ResultCallback<R>
+  where R : global::Com.Google.Android.Gms.Common.Api.Result
+{
+  void onResult(R arg_Result_1);
+}
+}

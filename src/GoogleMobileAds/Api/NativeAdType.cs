@@ -1,0 +1,9 @@
+namespace GoogleMobileAds.Api
+{
+    public enum NativeAdType {
+      /// <summary>
+      /// The only member, so it is also the default value 0.
+      /// </summary>
+      CustomTemplate
+    }
+}
