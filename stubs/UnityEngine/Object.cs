@@ -88,8 +88,8 @@ namespace UnityEngine
         {
             var copy = new GameObject(original.name) { tag = original.tag };
             copy.activeSelf = original.activeSelf;
-            copy.transform.parent = parent;
             copy.transform.position = original.transform.position;
+            copy.transform.parent = parent;
             copy.transform.rotation = original.transform.rotation;
             copies[original] = copy;
             copies[original.transform] = copy.transform;

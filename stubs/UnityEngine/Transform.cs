@@ -1,15 +1,29 @@
-// Stand-in for the Unity engine: Transform. Positions are world positions; a child does not
-// follow its parent.
+// Stand-in for the Unity engine: Transform. Positions are world positions; a child moves along
+// when its parent moves, but does not turn with it.
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
     public class Transform : Component
     {
-        public Vector3 position;
         public Quaternion rotation = Quaternion.identity;
         internal List<Transform> children = new List<Transform>();
         Transform parentTransform;
+        Vector3 at;
+
+        public Vector3 position
+        {
+            get { return at; }
+            set
+            {
+                Vector3 moved = value - at;
+                at = value;
+                foreach (Transform child in children)
+                {
+                    child.position = child.position + moved;
+                }
+            }
+        }
 
         public Transform parent
         {
