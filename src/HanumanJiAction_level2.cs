@@ -27,7 +27,7 @@ public class HanumanJiAction_level2 : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        if (StartFromVideoAd)
+        if (HanumanJiAction.StartFromVideoAd)
         {
             TapNow.SetActive(false);
         }
