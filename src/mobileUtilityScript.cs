@@ -12,7 +12,7 @@ public class mobileUtilityScript : MonoBehaviour {
 	float frequency=1.0f;
 	// Use this for initialization
 	void Start () {
-
+		StartCoroutine(FPS());
 	}
 
 	/// <summary>
