@@ -78,8 +78,8 @@ public static class Scenes
         {
             hero.AddComponent<SphereCollider>();
         }
-        Make("HitEffect", parent: hero);
-        Make("FireEffect", parent: hero);
+        Make("HitEffect", parent: hero, active: false);
+        Make("FireEffect", parent: hero, active: false);
         GameObject gada = Make("Gada", position: new Vector3(0, 1, 0.5f));
         gada.AddComponent<SphereCollider>();
         GameObject world = Make("Environment", position: new Vector3(0, 0, 60));
