@@ -10,7 +10,14 @@ public static class Program
         string line;
         while (!Host.quit && (line = Console.ReadLine()) != null)
         {
-            Host.Do(line);
+            try
+            {
+                Host.Do(line);
+            }
+            catch (Exception exception) when (exception is ArgumentException || exception is FormatException)
+            {
+                Console.WriteLine("not understood: " + line);
+            }
         }
     }
 }

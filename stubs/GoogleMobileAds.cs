@@ -37,10 +37,33 @@ namespace GoogleMobileAds.Api
     {
     }
 
-    public class RewardBasedVideoAd
+    /// <summary>
+    /// What both full-screen ads share: loaded while the network is on, used up once shown.
+    /// </summary>
+    public abstract class FullScreenAd
+    {
+        internal bool loaded;
+
+        public bool IsLoaded()
+        {
+            return loaded;
+        }
+
+        internal bool Shows(string kind)
+        {
+            if (!loaded)
+            {
+                return false;
+            }
+            loaded = false;
+            Console.WriteLine("Google Mobile Ads: " + kind + " shown");
+            return true;
+        }
+    }
+
+    public class RewardBasedVideoAd : FullScreenAd
     {
         internal static RewardBasedVideoAd instance;
-        bool loaded;
 
         public static RewardBasedVideoAd Instance
         {
@@ -69,29 +92,19 @@ namespace GoogleMobileAds.Api
             }
         }
 
-        public bool IsLoaded()
-        {
-            return loaded;
-        }
-
         public void Show()
         {
-            if (!loaded)
+            if (Shows("rewarded video"))
             {
-                return;
+                OnAdOpening?.Invoke(this, EventArgs.Empty);
+                OnAdStarted?.Invoke(this, EventArgs.Empty);
+                OnAdClosed?.Invoke(this, EventArgs.Empty);
             }
-            loaded = false;
-            Console.WriteLine("Google Mobile Ads: rewarded video shown");
-            OnAdOpening?.Invoke(this, EventArgs.Empty);
-            OnAdStarted?.Invoke(this, EventArgs.Empty);
-            OnAdClosed?.Invoke(this, EventArgs.Empty);
         }
     }
 
-    public class InterstitialAd
+    public class InterstitialAd : FullScreenAd
     {
-        bool loaded;
-
         public InterstitialAd(string adUnitId)
         {
         }
@@ -103,20 +116,12 @@ namespace GoogleMobileAds.Api
             loaded = AdRequest.Online();
         }
 
-        public bool IsLoaded()
-        {
-            return loaded;
-        }
-
         public void Show()
         {
-            if (!loaded)
+            if (Shows("interstitial"))
             {
-                return;
+                OnAdClosed?.Invoke(this, EventArgs.Empty);
             }
-            loaded = false;
-            Console.WriteLine("Google Mobile Ads: interstitial shown");
-            OnAdClosed?.Invoke(this, EventArgs.Empty);
         }
     }
 }

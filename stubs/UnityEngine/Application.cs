@@ -82,11 +82,6 @@ namespace UnityEngine
         {
             return prefs.ContainsKey(key);
         }
-
-        public static void DeleteAll()
-        {
-            prefs.Clear();
-        }
     }
 
     public static class Resources
