@@ -121,7 +121,7 @@ public static class Host
                         shows += " playing \"" + source.clip.name + "\"";
                         break;
                     case Animator animator:
-                        shows += " state \"" + animator.state + "\"";
+                        shows += " state \"" + animator.state + "\"" + string.Concat(animator.parameters.Select(parameter => " " + parameter.Key + " " + parameter.Value.ToString(CultureInfo.InvariantCulture)));
                         break;
                 }
             }

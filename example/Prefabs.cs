@@ -78,13 +78,15 @@ public static class Prefabs
     }
 
     /// <summary>
-    /// Level 3's enemies: the tagged collider stands two levels below the root that moves.
+    /// Level 3's enemies: the tagged collider stands two levels below the root that moves. The
+    /// generator keeps the root at the hero's height, so a flyer's body is raised.
     /// </summary>
     static GameObject Flyer(string name, string tag, float height)
     {
-        GameObject root = Scenes.Make(name, position: new Vector3(0, height, 0));
+        GameObject root = Scenes.Make(name);
         root.AddComponent<Animator>().Play("fly");
-        Scenes.Make("Collider", tag, parent: Scenes.Make("Body", parent: root)).AddComponent<SphereCollider>();
+        GameObject body = Scenes.Make("Body", position: new Vector3(0, height, 0), parent: root);
+        Scenes.Make("Collider", tag, position: body.transform.position, parent: body).AddComponent<SphereCollider>();
         return root;
     }
 }
