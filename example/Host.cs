@@ -1,6 +1,7 @@
 // The host: what Unity would do around the game's scripts. It builds each scene when it loads,
 // runs frames and carries out the commands tap, touch, key, wait, network and look.
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using UnityEngine;
@@ -83,28 +84,29 @@ public static class Host
             Console.WriteLine("nothing to tap: " + target);
             return;
         }
-        try
-        {
-            method.Invoke(script, null);
-        }
-        catch (System.Reflection.TargetInvocationException exception)
-        {
-            Debug.LogException(exception.InnerException);
-        }
+        Engine.Call(script, method);
     }
 
     /// <summary>
-    /// The first active object, not being destroyed, whose name or tag is the one given.
+    /// The first object on screen whose name or tag is the one given.
     /// </summary>
     public static GameObject Find(string nameOrTag)
     {
-        return Engine.Active().FirstOrDefault(found => !Engine.destroying.Contains(found) && (found.name == nameOrTag || found.tag == nameOrTag));
+        return OnScreen().FirstOrDefault(found => found.name == nameOrTag || found.tag == nameOrTag);
+    }
+
+    /// <summary>
+    /// The active objects, less those being destroyed this frame.
+    /// </summary>
+    static IEnumerable<GameObject> OnScreen()
+    {
+        return Engine.Active().Where(found => !Engine.destroying.Contains(found));
     }
 
     static void Look()
     {
         Console.WriteLine("scene " + SceneManager.GetActiveScene().name + ", time scale " + Time.timeScale);
-        foreach (GameObject found in Engine.Active().Where(found => !Engine.destroying.Contains(found)))
+        foreach (GameObject found in OnScreen())
         {
             string shows = "";
             foreach (Component component in found.components)

@@ -270,7 +270,7 @@ namespace UnityEngine
         /// <summary>
         /// As in Unity, a script's exception is logged and the game goes on.
         /// </summary>
-        static void Call(object target, MethodInfo method, params object[] args)
+        internal static void Call(object target, MethodInfo method, params object[] args)
         {
             try
             {
