@@ -75,6 +75,11 @@ public static class Host
     /// </summary>
     static void Tap(string target)
     {
+        if (Scenes.Covers.TryGetValue(target, out string cover) && Find(cover) != null)
+        {
+            Console.WriteLine(cover + " covers " + target + ": the tap opens nothing");
+            return;
+        }
         string[] parts = target.Split('.');
         Component script = Engine.Active().SelectMany(found => found.components)
             .FirstOrDefault(component => component.GetType().Name == parts[0]);

@@ -1,5 +1,6 @@
 // The scenes, built in code when each one loads, with the values that the inspector would hold.
 // No art: blank objects with the components that the scripts look up.
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
@@ -8,6 +9,10 @@ using UnityEngine.UI;
 public static class Scenes
 {
     public const string First = "Loading";
+    /// <summary>
+    /// The stage picker's lock covers, by the button each one lies over.
+    /// </summary>
+    public static readonly Dictionary<string, string> Covers = new Dictionary<string, string> { ["Stage.Jump"] = "GroundHit30", ["Stage.Fly"] = "Jump30" };
     static readonly AudioClip menuMusic = new AudioClip { name = "Menu_Sound" };
     static readonly AudioClip[] levelMusic = new[] { "Level_1", "Level_2", "Level_3" }.Select(name => new AudioClip { name = name }).ToArray();
     static readonly AudioClip[] effects = new[] { "swing", "strike", "sfx 2", "sfx 3", "stone hit", "sfx 5", "sfx 6", "fall", "unlock", "coin", "weapon hit", "click" }

@@ -170,9 +170,9 @@ public class LevelTests : Play
         foreach ((string button, string key, string coin) in new[] { ("Run", "SivlerCoin", "coin"), ("Jump", "GoldCoin", "coin"), ("Fly", "Diamond", "diamond") })
         {
             ToLevel(button);
-            HanumanCoinCollider.coinCount = 41;
+            HanumanCoinCollider.coinCount = 200;
             Do("touch HanumanJi " + coin, "tap PauseGame.MainMenu", "wait 0.1");
-            Assert.Equal(42, PlayerPrefs.GetInt(key));
+            Assert.Equal(201, PlayerPrefs.GetInt(key));
         }
     }
 
@@ -226,6 +226,7 @@ public class LevelTests : Play
     [Fact]
     public void LevelTwoRemovesHazardsAtZeroAndLevelOneBehindTheHero()
     {
+        PlayerPrefs.SetInt("SivlerCoin", 200);
         ToLevel("Run");
         GameObject axe = Spawn("Prefab/L1_Enemy/axe");
         Do("wait 2.5");

@@ -115,7 +115,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void StageShowsTotalsLiftsCoversAndOpensEachLevelWithAFreshCount()
+    public void StageShowsTotalsOpensNoCoveredLevelAndEachOtherWithAFreshCount()
     {
         PlayerPrefs.SetInt("SivlerCoin", 200);
         PlayerPrefs.SetInt("GoldCoin", 150);
@@ -127,6 +127,10 @@ public class MenuTests : Play
         Assert.Equal("Diamond - 9", Text("Diamonds"));
         Assert.Null(Find("GroundHit30"));
         Assert.NotNull(Find("Jump30"));
+        Do("tap Stage.Fly", "wait 0.6");
+        Assert.Equal("Stage", Scene);
+        Assert.Contains("Jump30 covers Stage.Fly", Printed());
+        PlayerPrefs.SetInt("GoldCoin", 200);
         foreach ((string button, string level) in new[] { ("Run", "Level_1"), ("Jump", "Level_2"), ("Fly", "Level_3") })
         {
             HanumanCoinCollider.coinCount = 5;

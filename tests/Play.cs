@@ -53,10 +53,15 @@ public abstract class Play : IDisposable
 
     /// <summary>
     /// From the start through the menu and the stage picker to a level, with the lesson learnt
-    /// unless told otherwise.
+    /// unless told otherwise. Level_2 and Level_3 need the totals that lift their covers.
     /// </summary>
     protected static void ToLevel(string button, bool lessonLearnt = true)
     {
+        if (button != "Run")
+        {
+            PlayerPrefs.SetInt("SivlerCoin", 200);
+            PlayerPrefs.SetInt("GoldCoin", 200);
+        }
         if (lessonLearnt)
         {
             PlayerPrefs.SetInt("Tutorial", 1);
