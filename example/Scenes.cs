@@ -71,6 +71,7 @@ public static class Scenes
         GameObject hero = Make("HanumanJi", "Player");
         Animator anim = hero.AddComponent<Animator>();
         anim.Play("run");
+        anim.end = "EnemyCollide";
         if (level == 1)
         {
             hero.AddComponent<CapsuleCollider>();

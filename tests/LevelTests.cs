@@ -137,6 +137,22 @@ public class LevelTests : Play
     }
 
     [Fact]
+    public void AfterAGameOverTheHeroStaysDownInEachLevelAndTapsChangeNothing()
+    {
+        foreach ((string button, string hazard, string contact, string controller) in new[] {
+            ("Run", "L1_Enemy/GroundEnemy", "HanumanJi GroundEnemy(Clone)", "HanumanJiAction"),
+            ("Jump", "L2_Enemy/GroundEnemy", "DestroyCubes GroundEnemy(Clone)", "HanumanJiAction_2"),
+            ("Fly", "L3_Enemy/devil fly", "HanumanJi enemy", "HanumanJiAction_3") })
+        {
+            ToLevel(button);
+            Spawn("Prefab/" + hazard);
+            Do("touch " + contact, "wait 3", "tap " + controller + ".GroundHit", "key LeftArrow", "wait 0.02");
+            Assert.True(InState("HanumanJi", "EnemyCollide"));
+            Do("tap GameOver.MainMenu", "wait 0.1");
+        }
+    }
+
+    [Fact]
     public void ReachingTwoHundredUnlocksTheNextLevel()
     {
         ToLevel("Run");

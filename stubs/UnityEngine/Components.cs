@@ -88,10 +88,11 @@ namespace UnityEngine
     /// <summary>
     /// Play enters a state. SetTrigger enters the state of the trigger's name, and on the next
     /// frame the Animator goes back to the state last entered with Play: an action plays once.
+    /// The end state, once entered, stays until the scene reloads.
     /// </summary>
     public class Animator : Behaviour
     {
-        internal string state = "", played = "";
+        internal string state = "", played = "", end;
         internal Dictionary<string, float> parameters = new Dictionary<string, float>();
         int triggered;
 
@@ -102,8 +103,11 @@ namespace UnityEngine
 
         public void SetTrigger(string name)
         {
-            state = name;
-            triggered = Time.frameCount;
+            if (state != end)
+            {
+                state = name;
+                triggered = Time.frameCount;
+            }
         }
 
         public void SetBool(string name, bool value)
@@ -123,7 +127,7 @@ namespace UnityEngine
 
         internal void Tick()
         {
-            if (Time.frameCount > triggered)
+            if (Time.frameCount > triggered && state != end)
             {
                 state = played;
             }
