@@ -1,10 +1,11 @@
 // The host: what Unity would do around the game's scripts. It builds each scene when it loads,
-// runs frames and carries out the commands tap, touch, key, wait, network and look.
+// runs frames and carries out the commands tap, touch, key, wait, network, unityads and look.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using UnityEngine;
+using UnityEngine.Advertisements;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
@@ -58,6 +59,10 @@ public static class Host
                 break;
             case "network":
                 Application.internetReachability = rest == "off" ? NetworkReachability.NotReachable : NetworkReachability.ReachableViaLocalAreaNetwork;
+                break;
+            case "unityads":
+                Advertisement.result = rest == "none" ? Advertisement.result : Enum.Parse<ShowResult>(rest, true);
+                Advertisement.hasFill = rest != "none";
                 break;
             case "look":
                 Look();

@@ -1,5 +1,5 @@
 // Stand-in for Unity Ads (UnityEngine.Advertisements): an ad is ready while the network is on,
-// and showing it ends with the answer below. A test may set the answer.
+// and showing it ends with the answer below. The host's unityads command or a test sets both.
 using System;
 
 namespace UnityEngine.Advertisements

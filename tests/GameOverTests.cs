@@ -1,6 +1,5 @@
 using System.Text.RegularExpressions;
 using UnityEngine;
-using UnityEngine.Advertisements;
 using Xunit;
 
 public class GameOverTests : Play
@@ -64,9 +63,9 @@ public class GameOverTests : Play
         Do("network off");
         Assert.DoesNotContain("shown", Restart() + Restart());
         Do("network on");
-        Advertisement.hasFill = false;
+        Do("unityads none");
         Assert.DoesNotContain("shown", Restart() + Restart());
-        Advertisement.hasFill = true;
+        Do("unityads finished");
         Assert.Contains("Unity Ads: placement \"rewardedVideo\" shown", Restart());
     }
 
@@ -87,7 +86,7 @@ public class GameOverTests : Play
         Do("wait 0.2");
         Assert.Null(Find("NetworkConnection"));
         Do("tap GameOver.MainMenu", "wait 0.1", "tap Menu.Play", "wait 0.6", "tap Stage.Run", "wait 0.6", "network on");
-        Advertisement.hasFill = false;
+        Do("unityads none");
         Lose();
         Do("tap GameOver.Ad_video", "wait 1.9");
         Assert.NotNull(Find("AdNotReady"));
@@ -102,12 +101,12 @@ public class GameOverTests : Play
         ToLevel("Run");
         Do("touch HanumanJi coin");
         Lose();
-        Advertisement.result = ShowResult.Skipped;
+        Do("unityads skipped");
         Do("tap GameOver.Ad_video", "wait 0.1");
         Assert.Null(Find("GameOver"));
         Assert.Equal("1", Text("Score"));
         Lose();
-        Advertisement.result = ShowResult.Failed;
+        Do("unityads failed");
         Do("tap GameOver.Ad_video", "wait 0.1");
         Assert.NotNull(Find("AdNotReady"));
         Assert.NotNull(Find("GameOver"));
@@ -122,7 +121,7 @@ public class GameOverTests : Play
         Assert.Contains("HandleRewardBasedVideoLoaded event received", Printed());
         Do("touch HanumanJi coin");
         Lose();
-        Advertisement.hasFill = false;
+        Do("unityads none");
         Do("tap GameOver.Ad_video");
         Assert.Contains("Google Mobile Ads: rewarded video shown", Printed());
         Assert.True(InitializeGoogleAds.Instance.rewardBasedVideo.IsLoaded());
