@@ -132,12 +132,15 @@ public static class Host
                     case AudioSource source when source.isPlaying:
                         shows += " playing \"" + source.clip.name + "\"";
                         break;
+                    case SkinnedMeshRenderer renderer:
+                        shows += " layer \"" + renderer.sortingLayerName + "\"";
+                        break;
                     case Animator animator:
                         shows += " state \"" + animator.state + "\"" + string.Concat(animator.parameters.Select(parameter => " " + parameter.Key + " " + parameter.Value.ToString(CultureInfo.InvariantCulture)));
                         break;
                 }
             }
-            Console.WriteLine("  " + found.name + " [" + found.tag + "] " + found.transform.position + shows);
+            Console.WriteLine("  " + found.name + " [" + found.tag + "] " + found.transform.position + (found.transform.rotation.Equals(Quaternion.identity) ? "" : " rotation " + found.transform.rotation) + shows);
         }
         foreach (string label in GUI.shown)
         {

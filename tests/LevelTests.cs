@@ -14,8 +14,9 @@ public class LevelTests : Play
         Assert.True(Z(coins) > 4);
         float groundZ = Z(ground);
         Quaternion turn = coin.transform.rotation;
-        Do("wait 2.6");
+        Do("wait 2.6", "look");
         Assert.NotEqual(turn, coin.transform.rotation);
+        Assert.Contains("  Coin [coin] " + coin.transform.position + " rotation " + coin.transform.rotation + "\n", Printed());
         Assert.True(Z(ground) < groundZ);
         GameObject weapon = Find("weapon");
         float z = Z(weapon);

@@ -159,7 +159,8 @@ public class MenuTests : Play
     {
         ToMenu();
         GameObject hero = Find("HanumanJi"), camera = Find("MainCamera");
-        Assert.Equal("Characters", hero.GetComponent<SkinnedMeshRenderer>().sortingLayerName);
+        Do("look");
+        Assert.Matches("  HanumanJi \\[Player\\] .* layer \"Characters\"", Printed());
         Do("key UpArrow", "wait 0.02");
         Assert.Equal(1, hero.GetComponent<Animator>().parameters["jumps"]);
         Do("key DownArrow", "wait 0.02");
