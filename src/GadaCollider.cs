@@ -33,6 +33,7 @@ public class GadaCollider : MonoBehaviour
                     {
                         HanumanJi.GetComponent<CapsuleCollider>().enabled = false;
                         StartCoroutine(IsHitWaitTime(other.gameObject));
+                        return;
                     }
                 }
                 else if (HanumanAnim.GetCurrentAnimatorStateInfo(0).IsName("SkyHit"))
@@ -41,9 +42,12 @@ public class GadaCollider : MonoBehaviour
                     {
                         HanumanJi.GetComponent<CapsuleCollider>().enabled = false;
                         StartCoroutine(IsHitWaitTime(other.gameObject));
+                        return;
                     }
                 }
             }
+            // Nothing was struck, so the next contact may strike.
+            IsHit = false;
         }
     }
 

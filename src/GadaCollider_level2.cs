@@ -23,7 +23,7 @@ public class GadaCollider_level2 : MonoBehaviour
     private void OnTriggerEnter(Collider other)
     {
 
-        if(other.gameObject.name == "GroundEnemy(Clone)" && !IsHit)
+        if(!IsHit)
         {
             IsHit = true;
             if (IsHit)
@@ -32,13 +32,17 @@ public class GadaCollider_level2 : MonoBehaviour
                 {
                     Hanumanji_mainRoot.GetComponent<BoxCollider>().enabled = false;
                     StartCoroutine(IsHitWaitTime(other.gameObject));
+                    return;
                 }
                 else if (HanumanAnim.GetCurrentAnimatorStateInfo(0).IsName("SkyHit") && other.gameObject.name == "SkyEnemy")
                 {
                     HanumanJi.GetComponent<CapsuleCollider>().enabled = false;
                     StartCoroutine(IsHitWaitTime(other.gameObject));
+                    return;
                 }
             }
+            // Nothing was struck, so the next contact may strike.
+            IsHit = false;
         }
     }
 

@@ -104,7 +104,7 @@ public class LevelTests : Play
     {
         ToLevel("Run");
         GameObject enemy = Spawn("Prefab/L1_Enemy/GroundEnemy");
-        Do("tap HanumanJiAction.GroundHit", "touch Gada GroundEnemy(Clone)");
+        Do("touch Gada GroundEnemy(Clone)", "tap HanumanJiAction.GroundHit", "touch Gada GroundEnemy(Clone)");
         Assert.True(InState("GroundEnemy(Clone)", "GroundHit_1", "GroundHit_2"));
         Assert.Same(Effect(1), Source("AudioManager").clip);
         Assert.False(enemy.transform.GetChild(0).gameObject.activeSelf);
@@ -288,7 +288,7 @@ public class LevelTests : Play
     {
         ToLevel("Jump");
         GameObject enemy = Spawn("Prefab/L2_Enemy/GroundEnemy");
-        Do("tap HanumanJiAction_2.GroundHit", "touch Gada GroundEnemy(Clone)");
+        Do("touch Gada GroundEnemy(Clone)", "tap HanumanJiAction_2.GroundHit", "touch Gada GroundEnemy(Clone)");
         Assert.False(Find("HanumanJi").GetComponent<BoxCollider>().enabled);
         Do("wait 1.1");
         Assert.True(enemy == null);
