@@ -19,8 +19,8 @@ public class Menu : MonoBehaviour
     {
 
         // Sound 0 means music on and 1 means off. A missing key reads as 0, so music plays on a
-        // first run.
-        if (PlayerPrefs.GetInt("Sound") == 0)
+        // first run, as it does on a launch's first menu, where Sound is switched back on below.
+        if (PlayerPrefs.GetInt("Sound") == 0 || first == false)
         {
             GameObject.Find("SoundManager").GetComponent<AudioSource>().clip = GameObject.Find("SoundManager").GetComponent<SoundManager>().Menu_Sound;
             GameObject.Find("SoundManager").GetComponent<AudioSource>().volume = 0.7f;

@@ -20,7 +20,7 @@ public class MenuTests : Play
         PlayerPrefs.SetInt("Sound", 1);
         PlayerPrefs.SetInt("Audio", 1);
         ToMenu();
-        Assert.False(Source("SoundManager").isPlaying);
+        Assert.True(Source("SoundManager").isPlaying);
         Assert.Equal(0, PlayerPrefs.GetInt("Sound"));
         Assert.Equal(0, PlayerPrefs.GetInt("Audio"));
         GameObject music = Find("SoundManager"), effects = Find("AudioManager");
