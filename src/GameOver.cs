@@ -57,7 +57,7 @@ public class GameOver : MonoBehaviour
         {
             // Every 11th restart shows the rewarded placement. On that restart the full-screen
             // counter is incremented but not checked.
-            if (ShowAdCount == 11)
+            if (ShowAdCount >= 11)
             {
                 ShowAdCount = 0;
                 if (Advertisement.IsReady())
@@ -78,7 +78,7 @@ public class GameOver : MonoBehaviour
             {
                 // Every 3rd restart shows the Google interstitial first and falls back to Unity's
                 // "video" placement.
-                if (ShowFullAdCount == 3)
+                if (ShowFullAdCount >= 3)
                 {
                     ShowFullAdCount = 0;
                     if (InitializeGoogleAds.Instance.interstitial.IsLoaded())
@@ -88,7 +88,7 @@ public class GameOver : MonoBehaviour
                     }
                     else if (Advertisement.IsReady())
                     {
-                        isContinue = true;
+                        isContinue = false;
                         string myPlacementId = "video";
                         ShowOptions options = new ShowOptions();
                         options.resultCallback = HandleAdResult;

@@ -60,6 +60,7 @@ public class GameOverTests : Play
         Assert.DoesNotContain("shown", Restart() + Restart());
         Do("network on");
         Assert.Contains("Unity Ads: placement \"video\" shown", Restart());
+        Assert.NotNull(Find("TapNow"));
         Do("network off");
         Assert.DoesNotContain("shown", Restart() + Restart());
         Do("network on");
