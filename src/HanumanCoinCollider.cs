@@ -119,7 +119,7 @@ public class HanumanCoinCollider : MonoBehaviour
             {
                 if (HanumanAnim.GetCurrentAnimatorStateInfo(0).IsName("SkyHit"))
                 {
-                    HanumanJiAction.Instance.Gada.GetComponent<SphereCollider>().enabled = false;
+                    HanumanJiAction_2.Instance.Gada.GetComponent<SphereCollider>().enabled = false;
                     other.gameObject.GetComponent<Animator>().SetTrigger("EnemyHitHanuman");
                     StartCoroutine(HanumanJiAction_2.Instance.HunmanJiWaitTime());
                 }
