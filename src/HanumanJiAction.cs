@@ -177,7 +177,7 @@ public class HanumanJiAction : MonoBehaviour
             }
         }
 
-        if (other.gameObject.tag == "enemy")
+        if (other.gameObject.tag == "enemy" && CoinGeneration.Instance.isGameEnd == false)
         {
             Gada.GetComponent<SphereCollider>().enabled = false;
             other.gameObject.GetComponent<Animator>().SetTrigger("EnemyHitHanuman");

@@ -119,7 +119,7 @@ public class HanumanJiAction_3 : MonoBehaviour
     void OnTriggerEnter(Collider other)
     {
         Debug.Log(other.gameObject.name);
-        if (other.gameObject.tag == "enemy" || other.gameObject.tag == "enemyStone")
+        if ((other.gameObject.tag == "enemy" || other.gameObject.tag == "enemyStone") && CoinGeneration.Instance.isGameEnd == false)
         {
 			HanumanCoinCollider.Instance.health.fillAmount=0;
             Gada.GetComponent<SphereCollider>().enabled = false;

@@ -128,7 +128,7 @@ public class HanumanJiAction_level2 : MonoBehaviour
     void OnTriggerEnter(Collider other)
     {
         Debug.Log(other.gameObject.name);
-        if (other.gameObject.tag == "enemy")
+        if (other.gameObject.tag == "enemy" && !isGameEnd)
         {
             Gada.GetComponent<SphereCollider>().enabled = false;
             if (other.gameObject.name == "GroundEnemy")
