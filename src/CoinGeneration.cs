@@ -49,9 +49,9 @@ public class CoinGeneration : MonoBehaviour
                 go.transform.eulerAngles = new Vector3(0, 0, 90);
             }
             // Scenes other than the three levels spawn nothing but keep looping.
-            float enemyGenerationWaitTime = 3.0f;
+            float coinGenerationWaitTime = 3.0f;
 
-            yield return new WaitForSeconds(enemyGenerationWaitTime);
+            yield return new WaitForSeconds(coinGenerationWaitTime);
             // Each cycle starts a new coroutine instead of looping inside this one.
             StartCoroutine(WaitTime());
         }

@@ -7,7 +7,7 @@ public class EnemyGeneration_3 : MonoBehaviour
     public static EnemyGeneration Instance;
     public GameObject HanumanJi;
     public GameObject enemy_first;
-    private GameObject GroundEnemy;
+    private GameObject DevilFly;
     // Use this for initialization
     void Start()
     {
@@ -24,13 +24,13 @@ public class EnemyGeneration_3 : MonoBehaviour
         if (enemy_first == null && CoinGeneration.Instance.isGameEnd == false)
         {
             int number = UnityEngine.Random.Range(1, 3);
-            if (GroundEnemy == null)
+            if (DevilFly == null)
             {
                 if (number == 1)
                 {
-                    GroundEnemy = Instantiate(Resources.Load("Prefab/L3_Enemy/devil fly", typeof(GameObject)), HanumanJi.transform.position + HanumanJi.transform.forward * 5f, Quaternion.identity) as GameObject;
-                    GroundEnemy.transform.position = new Vector3(HanumanJi.transform.position.x, GroundEnemy.transform.position.y, HanumanJi.transform.position.z) + HanumanJi.transform.forward * 7f;
-                    GroundEnemy.transform.eulerAngles = new Vector3(0, 180, 0);
+                    DevilFly = Instantiate(Resources.Load("Prefab/L3_Enemy/devil fly", typeof(GameObject)), HanumanJi.transform.position + HanumanJi.transform.forward * 5f, Quaternion.identity) as GameObject;
+                    DevilFly.transform.position = new Vector3(HanumanJi.transform.position.x, DevilFly.transform.position.y, HanumanJi.transform.position.z) + HanumanJi.transform.forward * 7f;
+                    DevilFly.transform.eulerAngles = new Vector3(0, 180, 0);
                 }
                 else if (number == 2)
                 {
