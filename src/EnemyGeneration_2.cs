@@ -33,13 +33,13 @@ public class EnemyGeneration_2 : MonoBehaviour {
                 }
                 if (number == 1)
                 {
-                    GameObject stone_2 = ((GameObject)Instantiate(Resources.Load("Prefab/L2_Enemy/stone_2", typeof(GameObject)), HanumanJi.transform.position + HanumanJi.transform.forward * 5f, Quaternion.identity));
+                    GameObject stone_2 = (GameObject)Instantiate(Resources.Load("Prefab/L2_Enemy/stone_2", typeof(GameObject)), HanumanJi.transform.position + HanumanJi.transform.forward * 5f, Quaternion.identity);
                     stone_2.transform.position = new Vector3(HanumanJi.transform.position.x, 0, HanumanJi.transform.position.z) + HanumanJi.transform.forward * 7f;
                     stone_2.transform.eulerAngles = new Vector3(0, 180, 0);
                 }
                 else if (number == 2)
                 {
-                    GameObject hammer = ((GameObject)Instantiate(Resources.Load("Prefab/L2_Enemy/hammer", typeof(GameObject)), HanumanJi.transform.position + HanumanJi.transform.forward * 5f, Quaternion.identity));
+                    GameObject hammer = (GameObject)Instantiate(Resources.Load("Prefab/L2_Enemy/hammer", typeof(GameObject)), HanumanJi.transform.position + HanumanJi.transform.forward * 5f, Quaternion.identity);
                     hammer.transform.position = new Vector3(HanumanJi.transform.position.x, 0, HanumanJi.transform.position.z) + HanumanJi.transform.forward * 7f;
                     hammer.transform.eulerAngles = new Vector3(0, 180, 0);
                 }

@@ -34,7 +34,7 @@ public class EnemyGeneration_3 : MonoBehaviour
                 }
                 else if (number == 2)
                 {
-                    GameObject StoneMonster = ((GameObject)Instantiate(Resources.Load("Prefab/L3_Enemy/StoneMonster", typeof(GameObject)), HanumanJi.transform.position + HanumanJi.transform.forward * 5f, Quaternion.identity));
+                    GameObject StoneMonster = (GameObject)Instantiate(Resources.Load("Prefab/L3_Enemy/StoneMonster", typeof(GameObject)), HanumanJi.transform.position + HanumanJi.transform.forward * 5f, Quaternion.identity);
                     StoneMonster.transform.position = new Vector3(HanumanJi.transform.position.x, 0, HanumanJi.transform.position.z) + HanumanJi.transform.forward * 7f;
                     StoneMonster.transform.eulerAngles = new Vector3(0, 180, 0);
                 }

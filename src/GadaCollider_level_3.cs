@@ -36,7 +36,7 @@ public class GadaCollider_level_3 : MonoBehaviour
 
     IEnumerator IsHitWaitTime(GameObject other)
     {
-        (other.transform.parent).transform.parent.GetComponent<Animator>().SetTrigger("SkyHit");
+        other.transform.parent.parent.GetComponent<Animator>().SetTrigger("SkyHit");
 
         GameObject.Find("AudioManager").GetComponent<AudioSource>().clip = GameObject.Find("AudioManager").GetComponent<AudioManager>().SFXSound[1];
         GameObject.Find("AudioManager").GetComponent<AudioSource>().Play();
@@ -44,7 +44,7 @@ public class GadaCollider_level_3 : MonoBehaviour
         yield return new WaitForSeconds(0.6f);
 
         IsHit = false;
-        Destroy((other.transform.parent).transform.parent.gameObject);
+        Destroy(other.transform.parent.parent.gameObject);
 
         yield return new WaitForSeconds(0.05f);
         HanumanJi.GetComponent<SphereCollider>().enabled = true;

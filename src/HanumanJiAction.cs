@@ -148,7 +148,7 @@ public class HanumanJiAction : MonoBehaviour
         GameObject[] weapon = GameObject.FindGameObjectsWithTag("weapon");
         for (int i = 0; i < weapon.Length; i++)
         {
-            Destroy (weapon[i].gameObject);
+            Destroy (weapon[i]);
         }
 		CoinGeneration.Instance.isGameEnd = true;
 		HanumanCoinCollider.Instance.health.fillAmount = 0;

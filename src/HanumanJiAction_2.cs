@@ -109,7 +109,7 @@ public class HanumanJiAction_2 : MonoBehaviour
         GameObject[] weapon = GameObject.FindGameObjectsWithTag("weapon");
         for (int i = 0; i < weapon.Length; i++)
         {
-            Destroy(weapon[i].gameObject);
+            Destroy(weapon[i]);
         }
         GameObject[] coin = GameObject.FindGameObjectsWithTag("AllCoin");
         for (int i = 0; i < coin.Length; i++)

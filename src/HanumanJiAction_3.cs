@@ -97,12 +97,12 @@ public class HanumanJiAction_3 : MonoBehaviour
         GameObject[] enemy = GameObject.FindGameObjectsWithTag("enemy");
         for (int i = 0; i < enemy.Length; i++)
         {
-            enemy[i].transform.parent.transform.parent.gameObject.GetComponent<EnemyMovement>().enabled = false;
+            enemy[i].transform.parent.parent.GetComponent<EnemyMovement>().enabled = false;
         }
         GameObject[] enemyStone = GameObject.FindGameObjectsWithTag("enemyStone");
         for (int i = 0; i < enemyStone.Length; i++)
         {
-            enemyStone[i].transform.parent.transform.parent.gameObject.GetComponent<StoneMonsterMovement>().enabled = false;
+            enemyStone[i].transform.parent.parent.GetComponent<StoneMonsterMovement>().enabled = false;
         }
 
 
@@ -110,7 +110,7 @@ public class HanumanJiAction_3 : MonoBehaviour
         GameObject[] weapon = GameObject.FindGameObjectsWithTag("weapon");
         for (int i = 0; i < weapon.Length; i++)
         {
-            Destroy(weapon[i].gameObject);
+            Destroy(weapon[i]);
         }
 		yield return new WaitForSeconds (1f);
 		GameOver.SetActive (true);
